@@ -8,8 +8,9 @@ namespace quameria
 		{
 			Console.WriteLine ("Escribir crontab 5");
 
-			string urlBase = "http://169.254.169.254/latest/meta-data/";
-		    string urlUserData = "http://169.254.169.254/latest/user-data/";
+			string strEndpoint = Environment.GetEnvironmentVariable ("AWS_EC2_METADATA_SERVICE_ENDPOINT") ?? "http://169.254.169.254";
+			string urlBase = strEndpoint + "/latest/meta-data/";
+		    string urlUserData = strEndpoint + "/latest/user-data/";
 			string IDComputadora = libsarvmono.clsUtilidades.DownloadString (urlBase + "instance-id");
 			string IPLocal = libsarvmono.clsUtilidades.DownloadString (urlBase + "public-ipv4");
 			if (string.IsNullOrEmpty (IDComputadora)) {
