@@ -38,8 +38,7 @@ namespace quameria
 			p.IPLocal = IPLocal;
 			p.IDPais = Convert.ToInt32 (strIdPais);
 
-			var json = Newtonsoft.Json.JsonConvert.SerializeObject (p);
-			System.IO.File.WriteAllText (sarvmonopasos.clsParametrosComputadora.ArchivoParamGenerales, json);
+			System.IO.File.WriteAllText (sarvmonopasos.clsParametrosComputadora.ArchivoParamGenerales, Newtonsoft.Json.JsonConvert.SerializeObject (p));
 			sarvmonopasos.clsVariables.Start ();
 			sarvmonopasos.clsVariables.param = p;
 			string archivo = System.IO.Path.Combine (
